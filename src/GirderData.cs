@@ -228,11 +228,11 @@ namespace Ixlavio.Calculation.Isokorb.KST.GirderData
             // Uses the sheet named after the country code, else the de_de sheet. If neither
             // exists, _blattData keeps the sheet read before.
             string blattName = (workbookPart.Workbook.Descendants<Sheet>().Any(s => s.Name == Land.ToString())) ? Land.ToString() : LandesCode.de_de.ToString();
-            Sheet temp = workbookPart.Workbook.Descendants<Sheet>().FirstOrDefault(s => s.Name == blattName);
-            if (temp != null)
+            Sheet sheet = workbookPart.Workbook.Descendants<Sheet>().FirstOrDefault(s => s.Name == blattName);
+            if (sheet != null)
             {
-                Worksheet sheetData = ((WorksheetPart)workbookPart.GetPartById(temp.Id)).Worksheet;
-                _blattData = sheetData.GetFirstChild<SheetData>();
+                Worksheet worksheet = ((WorksheetPart)workbookPart.GetPartById(sheet.Id)).Worksheet;
+                _blattData = worksheet.GetFirstChild<SheetData>();
             }
             var stringTablePart = workbookPart.GetPartsOfType<SharedStringTablePart>().FirstOrDefault();
             stringTablePart = stringTablePart ?? workbookPart.AddNewPart<SharedStringTablePart>();
