@@ -102,13 +102,11 @@ namespace Ixlavio.Calculation.Isokorb.KST.GirderData
             {
                 if (profilBezeichnung.Contains("[]"))
                 {
-                    temp = CalcRq(200, 120, 8.0, 8.0);
-                    return temp;
+                    return CalcRq(200, 120, 8.0, 8.0);
                 }
                 if (profilBezeichnung.Contains("O"))
                 {
-                    temp = CalcKq(177.8, 6.3);
-                    return temp;
+                    return CalcKq(177.8, 6.3);
                 }
             }
             return temp;
