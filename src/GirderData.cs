@@ -22,8 +22,6 @@ namespace Ixlavio.Calculation.Isokorb.KST.GirderData
 
         private float[,] _tempArrayRad;//rund
 
-        private PointF _tempPoint;
-
         private SpreadsheetDocument _profilTabellen;
         private SheetData _blattData;
         private SharedStringTable _stringTabelle;
@@ -429,14 +427,12 @@ namespace Ixlavio.Calculation.Isokorb.KST.GirderData
             GirderPoly1 = new List<PointF>();
             for (int i = 0; i < 14; i++)
             {
-                _tempPoint = new PointF(_tempArray[i, 0], _tempArray[i, 1]);
-                GirderPoly1.Add(_tempPoint);
+                GirderPoly1.Add(new PointF(_tempArray[i, 0], _tempArray[i, 1]));
             }
             GirderPoly2 = new List<PointF>();
             for (int i = 14; i < 28; i++)
             {
-                _tempPoint = new PointF(_tempArray[i, 0], _tempArray[i, 1]);
-                GirderPoly2.Add(_tempPoint);
+                GirderPoly2.Add(new PointF(_tempArray[i, 0], _tempArray[i, 1]));
             }
         }
 
@@ -496,14 +492,12 @@ namespace Ixlavio.Calculation.Isokorb.KST.GirderData
             GirderPoly1 = new List<PointF>();
             for (int i = 0; i < 18; i++)
             {
-                _tempPoint = new PointF(_tempArray[i, 0], _tempArray[i, 1]);
-                GirderPoly1.Add(_tempPoint);
+                GirderPoly1.Add(new PointF(_tempArray[i, 0], _tempArray[i, 1]));
             }
             GirderPoly2 = new List<PointF>();
             for (int i = 18; i < 36; i++)
             {
-                _tempPoint = new PointF(_tempArray[i, 0], _tempArray[i, 1]);
-                GirderPoly2.Add(_tempPoint);
+                GirderPoly2.Add(new PointF(_tempArray[i, 0], _tempArray[i, 1]));
             }
         }
 
@@ -628,14 +622,12 @@ namespace Ixlavio.Calculation.Isokorb.KST.GirderData
             GirderPoly1 = new List<PointF>();
             for (int i = 0; i < 17; i++)
             {
-                _tempPoint = new PointF(_tempArray[i, 0], _tempArray[i, 1]);
-                GirderPoly1.Add(_tempPoint);
+                GirderPoly1.Add(new PointF(_tempArray[i, 0], _tempArray[i, 1]));
             }
             GirderPoly2 = new List<PointF>();
             for (int i = 17; i < 34; i++)
             {
-                _tempPoint = new PointF(_tempArray[i, 0], _tempArray[i, 1]);
-                GirderPoly2.Add(_tempPoint);
+                GirderPoly2.Add(new PointF(_tempArray[i, 0], _tempArray[i, 1]));
             }
         }
 
