@@ -567,14 +567,6 @@ namespace Ixlavio.Calculation.Isokorb.KST.GirderData
             _tempArray[16, 0] = _tempArray[0, 0];
             _tempArray[16, 1] = _tempArray[0, 1];
 
-            x2 = -x1;
-            y2 = -y1;
-            x3 = x1;
-            y3 = -y1;
-            x4 = -x1;
-            y4 = y1;
-            x5 = x1;
-            y5 = y1;
             //links unten kreisbogen
             _tempArrayRad = MakeRPoints(x2, y2, r + t, 2);
             _tempArray[17, 0] = _tempArrayRad[0, 0];
